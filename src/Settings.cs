@@ -24,6 +24,36 @@ namespace WindowGrid
     }
 
     [DataContract]
+    public class GridTheme
+    {
+        [DataMember(Order = 0)]
+        public string Name = "default";
+
+        /// <summary>
+        /// Each colour is kept as a readable "#AARRGGBB" string, as Key and Modifier are kept as
+        /// names; the Color getters convert them.
+        /// </summary>
+        [DataMember(Name = "ColorLine", Order = 1)]
+        public string ColorLineString = "#FFFFFFFF";
+
+        [DataMember(Name = "ColorStart", Order = 1)]
+        public string ColorStartString = "#FF1E90FF";
+
+        [DataMember(Name = "ColorEnd", Order = 1)]
+        public string ColorEndString = "#FFFF8C00";
+
+        public System.Windows.Media.Color ColorLine => ToColor(ColorLineString);
+
+        public System.Windows.Media.Color ColorStart => ToColor(ColorStartString);
+
+        public System.Windows.Media.Color ColorEnd => ToColor(ColorEndString);
+
+        private static System.Windows.Media.Color ToColor(string color) => (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(color);
+
+        public static GridTheme Default => new GridTheme();
+    }
+
+    [DataContract]
     public class GridSettings
     {
         [DataMember(Order = 0)]

@@ -13,6 +13,7 @@ namespace IWshRuntimeLibrary {
 	[Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B")]
 	[TypeIdentifier]
 	[ComImport]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[DefaultMember("FullName")]
 	public interface IWshShortcut {
 		[DispId(0)]
