@@ -20,7 +20,7 @@ namespace WindowGrid
         public static string LogFile => This.Product + ".log";
         public static string SettingsFile => This.Product + ".settings";
 
-        public static string BaseUrl => @"https://downloads.example/";
+        public static string BaseUrl => Environment.GetEnvironmentVariable("WINDOWGRID_UPDATE_URL") ?? @"https://downloads.example/";
 
         public static Settings Settings => Config.Data;
 
