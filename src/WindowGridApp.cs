@@ -81,13 +81,16 @@ namespace WindowGrid
                     return false;
                 }
 
+                // Load config - the arguments may save it
+                bool loaded = Config.Initialize();
+
                 if (SetArgs(args))
                 {
                     return false;
                 }
 
-                // Load config or install
-                if (!Config.Initialize() && Installer.Dialog(check: true))
+                // Or install
+                if (!loaded && Installer.Dialog(check: true))
                 {
                     return false;
                 }

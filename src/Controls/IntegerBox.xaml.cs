@@ -14,10 +14,10 @@ namespace WindowGrid.Controls {
 		public string FormatValue { get; set; }
 
 		[DefaultValue(int.MinValue)]
-		public decimal MinValue { get; set; }
+		public decimal MinValue { get; set; } = int.MinValue;
 
 		[DefaultValue(int.MaxValue)]
-		public decimal MaxValue { get; set; }
+		public decimal MaxValue { get; set; } = int.MaxValue;
 
 		[DefaultValue(0)]
 		public decimal Value {
