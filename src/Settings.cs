@@ -31,7 +31,7 @@ namespace WindowGrid
 
         /// <summary>
         /// Each colour is kept as a readable "#AARRGGBB" string, as Key and Modifier are kept as
-        /// names; the Color getters convert them.
+        /// names; the Color getters of GridThemeColors convert them.
         /// </summary>
         [DataMember(Name = "ColorLine", Order = 1)]
         public string ColorLineString = "#FFFFFFFF";
@@ -42,15 +42,25 @@ namespace WindowGrid
         [DataMember(Name = "ColorEnd", Order = 1)]
         public string ColorEndString = "#FFFF8C00";
 
-        public System.Windows.Media.Color ColorLine => ToColor(ColorLineString);
+        public static GridTheme Default => new GridTheme();
+    }
 
-        public System.Windows.Media.Color ColorStart => ToColor(ColorStartString);
+    /// <summary>
+    /// The theme's colours, kept off GridTheme: the serializer reads the signature of every method
+    /// of a contract type, and so Settings loads and saves without PresentationCore.
+    /// </summary>
+    public static class GridThemeColors
+    {
+        extension(GridTheme theme)
+        {
+            public System.Windows.Media.Color ColorLine => ToColor(theme.ColorLineString);
 
-        public System.Windows.Media.Color ColorEnd => ToColor(ColorEndString);
+            public System.Windows.Media.Color ColorStart => ToColor(theme.ColorStartString);
+
+            public System.Windows.Media.Color ColorEnd => ToColor(theme.ColorEndString);
+        }
 
         private static System.Windows.Media.Color ToColor(string color) => (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(color);
-
-        public static GridTheme Default => new GridTheme();
     }
 
     [DataContract]
