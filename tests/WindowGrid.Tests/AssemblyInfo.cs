@@ -1,0 +1,4 @@
+using Xunit;
+
+// Logger is static and process wide.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
