@@ -60,8 +60,8 @@ namespace WindowGrid.Controls {
 		}
 
 		protected override void OnPreviewKeyDown(KeyEventArgs e) {
-			// Keys count as consumed by default. Only the default branch lets a key reach the text
-			// box.
+			// Keys count as consumed by default. Only the default branch, and + and - when a sign
+			// may be typed, let a key reach the text box.
 			e.Handled = true;
 
 			switch (e.Key) {
@@ -71,12 +71,18 @@ namespace WindowGrid.Controls {
 					if (!AllowSign) {
 						Step(1);
 					}
+					else {
+						e.Handled = false;
+					}
 					break;
 
 				case Key.Subtract:
 				case Key.OemMinus:
 					if (!AllowSign) {
 						Step(-1);
+					}
+					else {
+						e.Handled = false;
 					}
 					break;
 
@@ -141,7 +147,7 @@ namespace WindowGrid.Controls {
 				_Value = x;
 			}
 			else {
-				Value = _Value;
+				UpdateText();
 			}
 
 			base.OnTextChanged(e);
