@@ -97,10 +97,18 @@ namespace WindowGrid
         {
             process = process ?? GetOtherProcess();
 
-            if (process == null || process.HasExited)
-                return "Already exited";
+            try
+            {
+                if (process == null || process.HasExited)
+                    return "Already exited";
 
-            return $"{process.ProcessName} ({process.Id}) - \"{process.MainModule.FileName}\"";
+                return $"{process.ProcessName} ({process.Id}) - \"{process.MainModule.FileName}\"";
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // An elevated process denies these reads to one that is not elevated.
+                return $"{process.ProcessName} ({process.Id})";
+            }
         }
 
         protected void KillOther(bool message)
