@@ -80,7 +80,7 @@ namespace WindowGrid
                             Logger.LogMessage("CallScheduler: " + error);
                         }
                     }
-                    ret = scanner.HasExited && scanner.ExitCode >= 0;
+                    ret = scanner.HasExited && scanner.ExitCode == 0;
                 }
             }
             catch (Exception ex)
@@ -106,7 +106,7 @@ namespace WindowGrid
                 using (var stream = This.ExtractStreamFromAssembly("WindowGrid.Autostart.xml"))
                 {
                     var data = IOHelper.ReadAll(stream);
-                    data = data.Replace("<Command></Command>", "<Command>" + assemblyLocation + "</Command>");
+                    data = data.Replace("<Command></Command>", "<Command>" + System.Security.SecurityElement.Escape(assemblyLocation) + "</Command>");
                     File.WriteAllText(create_file, data);
                 }
 

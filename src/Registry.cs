@@ -56,10 +56,12 @@ namespace WindowGrid
         {
             try
             {
-                var key = GetKey(keyName);
-                if (key != null)
+                using (var key = GetKey(keyName))
                 {
-                    key.DeleteValue(valueName, false);
+                    if (key != null)
+                    {
+                        key.DeleteValue(valueName, false);
+                    }
                 }
                 return true;
             }
@@ -73,22 +75,24 @@ namespace WindowGrid
         {
             try
             {
-                var key = GetKey(keyName, true);
-                if (key == null)
+                using (var key = GetKey(keyName, true))
                 {
-                    return false;
-                }
+                    if (key == null)
+                    {
+                        return false;
+                    }
 
-                //Name and push the value to the registry
-                if (type == RegistryValueKind.None)
-                {
-                    key.SetValue(valueName, value);
+                    //Name and push the value to the registry
+                    if (type == RegistryValueKind.None)
+                    {
+                        key.SetValue(valueName, value);
+                    }
+                    else
+                    {
+                        key.SetValue(valueName, value, type);
+                    }
+                    return true;
                 }
-                else
-                {
-                    key.SetValue(valueName, value, type);
-                }
-                return true;
             }
             catch (Exception ex)
             {
@@ -101,8 +105,8 @@ namespace WindowGrid
             try
             {
                 //Try and retrieve the value
-                var key = GetKey(keyName);
-                return key == null ? defaultValue : key.GetValue(valueName, defaultValue);
+                using (var key = GetKey(keyName))
+                    return key == null ? defaultValue : key.GetValue(valueName, defaultValue);
             }
             catch (Exception ex)
             {
@@ -115,8 +119,8 @@ namespace WindowGrid
             try
             {
                 //Try and retrieve the value
-                var key = GetKey(keyName);
-                return key == null ? defaultValue : key.GetValue(valueName, defaultValue) as T;
+                using (var key = GetKey(keyName))
+                    return key == null ? defaultValue : key.GetValue(valueName, defaultValue) as T;
             }
             catch (Exception ex)
             {
