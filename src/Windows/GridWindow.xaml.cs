@@ -119,14 +119,14 @@ namespace WindowGrid.Windows
         }
         protected void SetupGridRects(long mode, long monitor_center)
         {
-            SetupGridRects((WindowMode)(int)mode, Helper.GetHiLoPoint(monitor_center));
+            SetupGridRects((WindowMode)mode, Helper.GetHiLoPoint(monitor_center));
         }
         protected void UpdateGridRects(long s, long e)
         {
             // Each point is packed as two signed 16-bit halves: x in the low word, y in the next.
             // Casting through short keeps negative coordinates; for example 0x00030002 gives cell
             // x=2, y=3.
-            UpdateGridRects((int)(short)s, (int)(short)(s >> 16), (int)(short)e, (int)(short)(e >> 16));
+            UpdateGridRects((short)s, (short)(s >> 16), (short)e, (short)(e >> 16));
         }
         
         protected void UpdateGrid()
