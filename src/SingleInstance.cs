@@ -18,7 +18,7 @@ namespace WindowGrid
 
         private string m_guid;
 
-        private int m_process;
+        private int m_process_id;
 
         private string m_process_name;
 
@@ -27,7 +27,7 @@ namespace WindowGrid
             m_guid = guid;
 
             Process process = Process.GetCurrentProcess();
-            m_process = process.Id;
+            m_process_id = process.Id;
             m_process_name = process.ProcessName;
 
             // The "Global\" prefix makes the mutex visible across user sessions, so only one copy
@@ -76,7 +76,7 @@ namespace WindowGrid
                 // Publishes this process id in shared memory so a later instance can find and
                 // close this one.
                 m_mem = new Memory(m_guid, sizeof(int));
-                m_mem.Write(m_process);
+                m_mem.Write(m_process_id);
             }
 
             return m_Owned;
@@ -116,22 +116,22 @@ namespace WindowGrid
             Logger.LogNoPrefix(new string('-', 80));
             try
             {
-                Process pO = GetOtherProcess();
-                string sO = GetProcessString(pO);
+                Process other = GetOtherProcess();
+                string otherString = GetProcessString(other);
 
-                Helper.Output($"Killing Other: {sO}", "", Helper.ErrorMode.Normal, Helper.OutputMode.Log);
+                Helper.Output($"Killing Other: {otherString}", "", Helper.ErrorMode.Normal, Helper.OutputMode.Log);
 
                 //Close the process, then kill it off
-                if (!pO.CloseMainWindow())
+                if (!other.CloseMainWindow())
                 {
                     Helper.Output("Unable to CloseMainWindow", "", Helper.ErrorMode.Normal, Helper.OutputMode.Log);
-                    pO.Kill();
+                    other.Kill();
                 }
 
                 //Wait for it to exit, then close this out and continue...
-                if (!pO.WaitForExit(1000))
+                if (!other.WaitForExit(1000))
                 {
-                    Helper.Output($"Unable to kill other instance: {sO}", "", Helper.ErrorMode.Error,
+                    Helper.Output($"Unable to kill other instance: {otherString}", "", Helper.ErrorMode.Error,
                         Helper.OutputMode.LogMessage);
 
                     //If it did not exit, report it and fall back to KillThis
