@@ -58,21 +58,21 @@ namespace WindowGrid
             bool ret = false;
             try
             {
-                using (Process scanner = new Process())
+                using (Process scheduler = new Process())
                 {
-                    scanner.StartInfo.CreateNoWindow = true;
-                    scanner.StartInfo.UseShellExecute = false;           // true diable i/o & error redirect
-                    scanner.StartInfo.FileName = "schtasks.exe";
-                    scanner.StartInfo.Arguments = args;
-                    scanner.StartInfo.RedirectStandardOutput = true;
-                    scanner.StartInfo.RedirectStandardError = true;
-                    if (scanner.Start() && !scanner.WaitForExit(Timeout))
+                    scheduler.StartInfo.CreateNoWindow = true;
+                    scheduler.StartInfo.UseShellExecute = false;           // true diable i/o & error redirect
+                    scheduler.StartInfo.FileName = "schtasks.exe";
+                    scheduler.StartInfo.Arguments = args;
+                    scheduler.StartInfo.RedirectStandardOutput = true;
+                    scheduler.StartInfo.RedirectStandardError = true;
+                    if (scheduler.Start() && !scheduler.WaitForExit(Timeout))
                     {
-                        scanner.Kill();
+                        scheduler.Kill();
                         throw new Exception("Setting scheduled start timed out.");
                     }
-                    Logger.LogMessage("CallScheduler: " + scanner.HasExited.ToString() + " (" + scanner.ExitCode + ")");
-                    using (StreamReader errorStream = scanner.StandardError)
+                    Logger.LogMessage("CallScheduler: " + scheduler.HasExited.ToString() + " (" + scheduler.ExitCode + ")");
+                    using (StreamReader errorStream = scheduler.StandardError)
                     {
                         if (!errorStream.EndOfStream)
                         {
@@ -80,7 +80,7 @@ namespace WindowGrid
                             Logger.LogMessage("CallScheduler: " + error);
                         }
                     }
-                    ret = scanner.HasExited && scanner.ExitCode == 0;
+                    ret = scheduler.HasExited && scheduler.ExitCode == 0;
                 }
             }
             catch (Exception ex)
