@@ -11,7 +11,7 @@ namespace WindowGrid
         /// <summary>
         /// Returns null when the entry assembly lacks the attribute.
         /// </summary>
-        private static T GetAssembly<T>(this Assembly asm) where T : Attribute
+        private static T GetAttribute<T>(this Assembly asm) where T : Attribute
         {
             return (T)Attribute.GetCustomAttribute(asm, typeof (T));
         }
@@ -20,9 +20,9 @@ namespace WindowGrid
         /// Yields default(U), null for strings, when the attribute is absent, so Title, GUID and
         /// similar can be null.
         /// </summary>
-        private static U GetAssembly<T, U>(this Assembly asm, Func<T, U> func) where T : Attribute
+        private static U GetAttribute<T, U>(this Assembly asm, Func<T, U> func) where T : Attribute
         {
-            T attribute = asm.GetAssembly<T>();
+            T attribute = asm.GetAttribute<T>();
             if (attribute != null)
                 return func(attribute);
 
@@ -47,21 +47,21 @@ namespace WindowGrid
 
         public static Version Version => Current.GetName().Version;
 
-        public static string Title => Current.GetAssembly<AssemblyTitleAttribute, string>(a => a.Title);
+        public static string Title => Current.GetAttribute<AssemblyTitleAttribute, string>(a => a.Title);
 
-        public static string Product => Current.GetAssembly<AssemblyProductAttribute, string>(a => a.Product);
+        public static string Product => Current.GetAttribute<AssemblyProductAttribute, string>(a => a.Product);
 
-        public static string Description => Current.GetAssembly<AssemblyDescriptionAttribute, string>(a => a.Description);
+        public static string Description => Current.GetAttribute<AssemblyDescriptionAttribute, string>(a => a.Description);
 
-        public static string Copyright => Current.GetAssembly<AssemblyCopyrightAttribute, string>(a => a.Copyright);
+        public static string Copyright => Current.GetAttribute<AssemblyCopyrightAttribute, string>(a => a.Copyright);
 
-        public static string Company => Current.GetAssembly<AssemblyCompanyAttribute, string>(a => a.Company);
+        public static string Company => Current.GetAttribute<AssemblyCompanyAttribute, string>(a => a.Company);
 
         /// <summary>
         /// This GUID names both the mutex and the shared memory, so changing it lets an old and a
         /// new build run side by side.
         /// </summary>
-        public static string GUID => Current.GetAssembly<GuidAttribute, string>(a => a.Value);
+        public static string GUID => Current.GetAttribute<GuidAttribute, string>(a => a.Value);
 
         #region Extract
         public static System.IO.Stream ExtractStreamFromAssembly(string resourceName)
