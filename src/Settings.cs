@@ -80,13 +80,13 @@ namespace WindowGrid
         public bool RadialGradient = true;
 
         [DataMember(Order = 5)]
-        public System.Single BlurRadius = 3;
+        public float BlurRadius = 3;
 
         [DataMember(Order = 5)]
         public bool FillWindow = true;
 
         [DataMember(Order = 5)]
-        public System.Single Opacity = 0.75f;
+        public float Opacity = 0.75f;
 
         [DataMember(Order = 10)]
         public string ThemeName = "default";
